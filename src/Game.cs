@@ -14,7 +14,6 @@ public class Game {
 		PlayerPrefs.SetInt("LEVEL_UNLOCKED_" + level,1);
 	}
 
-	// Keeps the level's best score and stars.
 	public static void SetScore(int level, int score, int stars) {
 		if (score > GetScore(level)) PlayerPrefs.SetInt("SCORE_" + level,score);
 		if (stars > PlayerPrefs.GetInt("STARS_" + level)) PlayerPrefs.SetInt("STARS_" + level,stars);
