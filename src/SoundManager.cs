@@ -52,6 +52,7 @@ public class SoundManager : MonoBehaviour {
 	}
 
 	public static void Mute() {		
+		audioSource.volume = 0;
 	}
 	
 	// toggle manual sound control
@@ -75,7 +76,7 @@ public class SoundManager : MonoBehaviour {
 		if(Gameconstants.IsSoundEnabled)
 		{
 			audioSource.clip = INSTANCE.IntroClip1;
-			currentClipName = audioSource.name.ToString();
+			currentClipName = audioSource.clip.name;
 			audioSource.loop = true;
 			audioSource.Play();
 		}
@@ -97,7 +98,7 @@ public class SoundManager : MonoBehaviour {
 				audioSource.clip = INSTANCE.GamePlay3;
 			}
 						
-			currentClipName = audioSource.name.ToString();
+			currentClipName = audioSource.clip.name;
 			audioSource.loop = true;
 			audioSource.Play();
 		}

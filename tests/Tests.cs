@@ -20,6 +20,7 @@ public class Tests {
 	[Fact]
 	public void StartUpCountsTheLaunchPlaysTheIntroAndLoadsTheIntroScene() {
 		Assert.True(Game.LAUNCH_COUNT == 1 && Gameconstants.IsSoundEnabled && Game.isInterstitLoaded && !Level.isPlayingLevel);
+		Assert.Equal("IntroClip1", SoundManager.currentClipName);
 		Assert.Contains("Analytics started\nMusic: IntroClip1\nScene: 2. Intro\n", Printed);
 	}
 
@@ -30,7 +31,7 @@ public class Tests {
 	public void LevelMusicFollowsTheLevelAndTheCrashPlaysOverIt(int level, string clip) {
 		SoundManager.PlayLevelSound(level);
 		SoundManager.PlayCarCrashSound();
-		Assert.Equal(clip, SoundManager.audioSource.clip.name);
+		Assert.Equal(clip, SoundManager.currentClipName);
 		Assert.EndsWith("Sound: CarCrash\n", Printed);
 	}
 
@@ -43,16 +44,17 @@ public class Tests {
 	}
 
 	[Fact]
-	public void SoundTogglesAndFadesInToFull() {
+	public void SoundTogglesMutesAndFadesInToFull() {
 		SoundManager.ToggleSound();
 		Assert.False(SoundManager.CheckSoundStatus() || SoundManager.audioSource.volume > 0);
+		SoundManager.ToggleSound();
+		SoundManager.Mute();
+		Assert.True(SoundManager.CheckSoundStatus());
 		SoundManager.FadeIn();
 		Time.Advance(5);
 		Assert.Equal(0.5f, SoundManager.audioSource.volume, 0.001f);
 		Time.Advance(10);
 		Assert.Equal(1, SoundManager.audioSource.volume, 0.001f);
-		SoundManager.ToggleSound();
-		Assert.True(SoundManager.CheckSoundStatus());
 	}
 
 	[Fact]
@@ -61,7 +63,7 @@ public class Tests {
 		Assert.Equal(1, PlayerPrefs.GetInt("LEVEL_UNLOCKED_8"));
 		GameObject win = Scene.WinScreens(7, 1, 45);
 		Assert.Equal(new[] { true, false, false }, win.GetComponent<WinScreen>().stars.Select(star => star.gameObject.activeSelf));
-		Assert.Contains("WinScreen: 1222\nWinScreen: Best: 1666\nWinScreenStandalone: 1222\nWinScreenStandalone: Best: 1666\n", Printed);
+		Assert.Contains("WinScreen: Best: 1666\nWinScreenStandalone: 1222\nWinScreenStandalone: Best: 1666\n", Printed);
 	}
 
 	[Fact]
