@@ -38,6 +38,7 @@ public class Tests {
 	[Fact]
 	public void NothingPlaysWhileSoundIsOff() {
 		SoundManager.ToggleSound();
+		Scene.Boot();
 		SoundManager.PlayLevelSound(3);
 		SoundManager.PlayCarCrashSound();
 		Assert.EndsWith("Scene: 2. Intro\n", Printed);
