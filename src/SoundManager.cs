@@ -11,7 +11,6 @@ public class SoundManager : MonoBehaviour {
 
 	static SoundManager INSTANCE;
 	public static AudioSource audioSource;
-	static AudioSource audioSource1;
 	
 	void Awake() {
 		DontDestroyOnLoad ( this.gameObject );
@@ -21,7 +20,6 @@ public class SoundManager : MonoBehaviour {
 			// Only the first Awake fills the static fields, from the object named _SoundManager.
 			INSTANCE = GameObject.Find("_SoundManager").GetComponent<SoundManager>();
 			audioSource = INSTANCE.audio;
-			audioSource1 = INSTANCE.audio;
 		}
 		currentClipName = string.Empty;
 	}
