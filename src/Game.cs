@@ -10,7 +10,7 @@ public class Game {
 		set{ PlayerPrefs.SetInt("LAUNCH_COUNT",value); }
 	}
 
-	public static void UNlockLevel(int level) {
+	public static void UnlockLevel(int level) {
 		PlayerPrefs.SetInt("LEVEL_UNLOCKED_" + level,1);
 	}
 

@@ -24,7 +24,7 @@ public class WinScreen : MonoBehaviour {
 		lblScore.text = string.Format("{0}", timeScore);
 		lblScore.Commit();
 
-		Game.UNlockLevel(Level.Number + 1);
+		Game.UnlockLevel(Level.Number + 1);
 		Game.SetScore(Level.Number, timeScore, Level.Stars);
 
 		// Read after SetScore so the best score already includes this run.
