@@ -8,8 +8,7 @@ public class Gameconstants {
 		set{ PlayerPrefs.SetInt("SOUND_ENABLED",value ? 1 : 0); }
 	}
 
-	// False until the first launch has set it.
-	public static bool IsFirstTimePlaying
+	public static bool HasPlayedBefore
 	{
 		get{ return PlayerPrefs.GetInt("FIRST_TIME_PLAYING") == 1; }
 		set{ PlayerPrefs.SetInt("FIRST_TIME_PLAYING",value ? 1 : 0); }

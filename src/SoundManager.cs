@@ -14,7 +14,7 @@ public class SoundManager : MonoBehaviour {
 	
 	void Awake() {
 		DontDestroyOnLoad ( this.gameObject );
-		if(!Gameconstants.IsFirstTimePlaying) Gameconstants.IsSoundEnabled = true;
+		if(!Gameconstants.HasPlayedBefore) Gameconstants.IsSoundEnabled = true;
 
 		if(INSTANCE == null) {
 			// Only the first Awake fills the static fields, from the object named _SoundManager.

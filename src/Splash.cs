@@ -10,10 +10,10 @@ public class Splash : MonoBehaviour {
 		// The method is looked up by name, so renaming GoToNextStage stops the scene change.
 		Invoke("GoToNextStage",1f);
 
-		if(!Gameconstants.IsFirstTimePlaying)
+		if(!Gameconstants.HasPlayedBefore)
 		{
 			Gameconstants.IsSoundEnabled = true;
-			Gameconstants.IsFirstTimePlaying =true;
+			Gameconstants.HasPlayedBefore =true;
 		}
 
 		SoundManager.PlayIntroSound();
